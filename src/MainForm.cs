@@ -1,4 +1,3 @@
-using DevExpress.Data;
 using DevExpress.XtraEditors;
 using System;
 using System.Linq;
@@ -345,7 +344,7 @@ namespace TALLEREL
                             if (Communication.Check_CRC())
                             {
                                 Frame.ShowSplashText();
-                                if (command_data_received.Type == (int)Frame.CommandType.RESPONSE_COMMAND_AFTER_SEND_COMMAND || command_data_received.Type == (int)Frame.CommandType.RESPONSE_VERSION_COMMAND)
+                                if (command_data_received.Type == (int)Frame.Typ.GET || command_data_received.Type == (int)Frame.Typ.VERSION)
                                 {
                                     Frame.GetCommunication();
                                     flagAction = true;

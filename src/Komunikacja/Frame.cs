@@ -1,4 +1,3 @@
-using TALLEREL.Database;
 using DevExpress.XtraEditors;
 using System;
 using System.Collections.Generic;

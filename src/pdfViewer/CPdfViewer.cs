@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using TALLEREL.Komunikacja;
-using TALLEREL.Database;
 using DevExpress.XtraEditors;
 
 namespace TALLEREL.pdfViewer
