@@ -16,11 +16,12 @@ namespace TALLEREL
         }
 
         /// <summary>
-        /// Clears only the copy; the dataset rows remain.
+        /// Clears the copy and the dataset rows, so the next reply read replaces them.
         /// </summary>
         public static void Clear()
         {
             Lantaza_M.Clear();
+            ds.Tables["Lantaza_M"].Clear();
         }
 
         //--------------Lantaza_M--------------

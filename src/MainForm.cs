@@ -364,19 +364,18 @@ namespace TALLEREL
                                 // configuration.
                                 if (Frame.QueueFrameSend.Count == 0)
                                 {
+                                    if (OdczytWersji)
+                                    {
+                                        // This runs before KomunikacjaOdczyt in the same tick. When
+                                        // the version flag has just changed, WersjaOdczyt resets
+                                        // T4 to its default, so the value read is shown after it.
+                                        WersjaOdczyt();
+                                        OdczytWersji = false;
+                                    }
                                     if (OdczytKonfiguracji)
                                     {
                                         KomunikacjaOdczyt();
                                         OdczytKonfiguracji = false;
-                                    }
-                                    if (OdczytWersji)
-                                    {
-                                        // This runs after KomunikacjaOdczyt in the same tick. When
-                                        // the version flag has just changed, WersjaOdczyt resets
-                                        // T4 to its default and overwrites the value that was just
-                                        // read.
-                                        WersjaOdczyt();
-                                        OdczytWersji = false;
                                     }
                                 }
                                 if (flagAction)

@@ -24,14 +24,11 @@ namespace TALLEREL.Komunikacja
             GET = 2
         }
 
-        /// <summary>
-        /// Clearing after GET_FRAME drops that frame, so the queue holds only the SET DATA frames.
-        /// </summary>
         public static void SET_COMMAND(ManagerWatkuKomunikacji m_managerWatkuKomunikacji, DevExpress.XtraEditors.ListBoxControl list)
         {
             CreateCommandTable();
-            GET_FRAME(3, 1, false);
             QueueFrameSend.Clear();
+            GET_FRAME(3, 1, false);
             SAVE_LANTAZA_M();
             showOnList = true;
             SEND_FRAME_QUEUE(m_managerWatkuKomunikacji, list);
