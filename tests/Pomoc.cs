@@ -39,6 +39,7 @@ namespace TALLEREL.Tests
         {
             Process.Start("kill", socat.Id.ToString()).WaitForExit();
             socat.WaitForExit();
+            File.Delete(log);
         }
     }
 
