@@ -113,6 +113,8 @@ namespace TALLEREL.Tests
 
         public void Dispose()
         {
+            // An open message box disables the main window, and ROZŁĄCZ would not be clicked.
+            Czekaj(() => Application.OpenForms.Count <= 1);
             if (!Form.IsDisposed && Pole<Button>("btnPolacz").Text == "ROZŁĄCZ")
                 Kliknij("btnPolacz");
             timer.Stop();
