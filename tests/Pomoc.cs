@@ -44,6 +44,43 @@ namespace TALLEREL.Tests
     }
 
     /// <summary>
+    /// Two joined pseudo-terminals: the bytes given to Wyslij are read through Uart, opened on Port.
+    /// </summary>
+    sealed class ParaPortow : IDisposable
+    {
+        private readonly Process socat;
+        private readonly FileStream drugi;
+        public readonly TALLEREL.Komunikacja.CUartDriver Uart = new TALLEREL.Komunikacja.CUartDriver();
+
+        public ParaPortow(string port, string drugiPort)
+        {
+            socat = Process.Start("socat", string.Format("pty,raw,echo=0,link={0} pty,raw,echo=0,link={1}", port, drugiPort));
+            for (int i = 0; i < 500 && !(File.Exists(port) && File.Exists(drugiPort)); i++)
+                Thread.Sleep(10);
+            Uart.SerialPort.PortName = port;
+            Assert.True(Uart.WlaczKomunikacje());
+            drugi = new FileStream(drugiPort, FileMode.Open, FileAccess.Write);
+        }
+
+        public void Wyslij(IEnumerable<byte> bajty)
+        {
+            byte[] tablica = bajty.ToArray();
+            drugi.Write(tablica, 0, tablica.Length);
+            drugi.Flush();
+            for (int i = 0; i < 500 && Uart.SerialPort.BytesToRead < tablica.Length; i++)
+                Thread.Sleep(10);
+        }
+
+        public void Dispose()
+        {
+            drugi.Dispose();
+            Uart.WylaczKomunikacje();
+            Process.Start("kill", socat.Id.ToString()).WaitForExit();
+            socat.WaitForExit();
+        }
+    }
+
+    /// <summary>
     /// MainForm as Program.Main creates it, shown and pumped by the test. Message boxes are
     /// answered with the button named Odpowiedz, and their texts are kept in Komunikaty.
     /// </summary>

@@ -6,7 +6,7 @@ using Xunit;
 namespace TALLEREL.Tests
 {
     /// <summary>
-    /// The rules of the serial protocol that the jobs rest on, without the window.
+    /// The rules of the serial protocol that the jobs rest on; a window only answers message boxes.
     /// </summary>
     public class RamkiTests
     {
@@ -38,6 +38,56 @@ namespace TALLEREL.Tests
             Assert.False(Communication.Check_CRC());
             Odebrano(0, 1, 0, 0, 0, 2, 0x59);
             Assert.False(Communication.EmptyConfig());
+        }
+
+        [Fact]
+        public void BrakKonfiguracji_OdpowiedzDluzszaNiz8Bajtow_JedenKomunikat()
+        {
+            using (Okno okno = new Okno())
+            using (ParaPortow para = new ParaPortow("/dev/ttyUSB92", "/dev/ttyUSB93"))
+            {
+                Odebrano();
+                para.Wyslij(BRAK_KONFIGURACJI.Concat(new byte[] { 0, 0 }));
+                new CPacketReceiver(true, 0, new CUartTransmissionInfo(), para.Uart).updatePacketCheck2();
+                Assert.Single(okno.Komunikaty);
+            }
+        }
+
+        [Fact]
+        public void Pakiety_PoPrzekroczeniuCzasuRamkaInnegoAdresuOdrzucona()
+        {
+            using (ParaPortow para = new ParaPortow("/dev/ttyUSB92", "/dev/ttyUSB93"))
+            {
+                CUartTransmissionInfo info = new CUartTransmissionInfo { TransmissionStartId = 1, TransmissionEndId = 2 };
+                CPacketReceiver odbiornik = new CPacketReceiver(false, 5, info, para.Uart);
+                // Start and data packets for this module, then silence until the timeout.
+                para.Wyslij(Ramka(5).Take(8));
+                while (para.Uart.SerialPort.BytesToRead > 0)
+                    odbiornik.updatePacketCheck();
+                for (int i = 0; i <= 10; i++)
+                    odbiornik.updateCounter();
+
+                para.Wyslij(Ramka(7));
+                while (para.Uart.SerialPort.BytesToRead > 0)
+                    odbiornik.updatePacketCheck();
+                Assert.True(odbiornik.isTimeout());
+                Assert.False(odbiornik.getPacketsReceived());
+
+                para.Wyslij(Ramka(5));
+                while (para.Uart.SerialPort.BytesToRead > 0)
+                    odbiornik.updatePacketCheck();
+                Assert.True(odbiornik.getPacketsReceived());
+            }
+        }
+
+        /// <summary>
+        /// Start packet to the address, one data packet, end packet carrying the CRC of both.
+        /// </summary>
+        private static byte[] Ramka(byte adres)
+        {
+            byte[] pakiety = { 0, 1, 0, adres, 0, 3, 0x12, 0x34 };
+            ushort crc = Communication.obliczCRC_CCITT(0xFFFF, pakiety);
+            return pakiety.Concat(new byte[] { 0, 2, (byte)(crc >> 8), (byte)crc }).ToArray();
         }
 
         [Fact]

@@ -195,7 +195,7 @@ namespace TALLEREL.Komunikacja {
                                 break;
                             }
                         }
-                        if (Communication.EmptyConfig())
+                        if (liczbaOdebranych == 8 && Communication.EmptyConfig())
                         {
                             Message.Show("Brak konfiguracji w sterowniku. Zapisz konfigurację, aby ją odczytać!");
                         }
@@ -420,6 +420,7 @@ namespace TALLEREL.Komunikacja {
         {
             m_packetsQueue.resetujKolejke();
             m_wskaznikBajtuPakietu = -1;
+            m_bIsInTransmission = false;
             m_daneGotowe = false;
             m_obliczoneCrc = 0xFFFF;
         }

@@ -95,7 +95,7 @@ namespace TALLEREL.Komunikacja
 
             // Nadajnik WYLACZONY na slave
             if (m_wysylanieZalaczone == false && m_wskaznikBajtuPakietu < 0 && (m_bHostMode == false))
-                m_uartDriver.transmitterIsOn();
+                m_uartDriver.turnOffTransmitter();
         }
 
         /// <summary>

@@ -123,11 +123,11 @@ namespace TALLEREL.Komunikacja
         #region Metody puste (niepotrzebne z tamtego systemu) tu tylko dla pusej wartosci
         public void turnOffTransmitter()
         {
-            m_bTransmitterIsOn = true;
+            m_bTransmitterIsOn = false;
         }
         public void turnOnTransmitter()
         {
-            m_bTransmitterIsOn = false;
+            m_bTransmitterIsOn = true;
         }
         /// <summary>
         /// Always true, so the sender never takes the turnOnTransmitter branch.

@@ -292,7 +292,7 @@ namespace TALLEREL.Komunikacja
                 // If the loop never runs, GET2 takes the structure count from the received header,
                 // not LiczbaStruktur_GET.
                 int param = Communication.LiczbaStruktur;
-                while (LiczbaStruktur_GET > WYNIK)
+                while (WYNIK > 0 && LiczbaStruktur_GET > WYNIK)
                 {
                     // The counter is not reset here; it adds onto whatever value it already has.
                     LiczbaStrukturLicznik++;

@@ -12,7 +12,7 @@ namespace TALLEREL.Komunikacja
         
 
         private bool m_wstrzymajUpdate;
-        private bool m_operacjaCyklicznaZalaczona;
+        private volatile bool m_operacjaCyklicznaZalaczona;
         private Thread m_cyclicThread;
         private CUartDriver m_uartDriver;
         private CUartTransmissionInfo m_uartTransmissionInfo;
