@@ -105,6 +105,7 @@ namespace TALLEREL
         {
             bool czujkaIRPO = false;
             bool jedenDowolnyRPO = false;
+            if (chbCzujkaIRPO.Checked) czujkaIRPO = true;
             if (chbJedenDowolnyRPO.Checked) jedenDowolnyRPO = true;
 
             if (jedenDowolnyRPO && czujkaIRPO)
@@ -486,6 +487,7 @@ namespace TALLEREL
                 this.Text =_Program.NAZWA_PROGRAMU;
                 btnPolacz.Text = "POŁĄCZ";
                 m_managerWatkuKomunikacji.Wylacz();
+                m_timerOdbioruDanych.Stop();
             }
         }
 

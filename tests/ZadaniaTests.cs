@@ -41,9 +41,17 @@ namespace TALLEREL.Tests
         [Fact]
         public void Polacz_TytulZWersja_Rozlacz_OdblokowujePort()
         {
+            Centrala znika = new Centrala("/dev/ttyUSB91", "1.4.12");
             using (new Centrala(PORT, "1.4.12"))
-            using (Okno okno = new Okno(PORT))
+            using (Okno okno = new Okno("/dev/ttyUSB91"))
             {
+                // A listed port that has gone away does not open, and leaves no timer running.
+                znika.Dispose();
+                okno.Kliknij("btnPolacz");
+                Assert.Equal("POŁĄCZ", okno.Pole<Button>("btnPolacz").Text);
+                Assert.False(((System.Windows.Forms.Timer)typeof(MainForm).GetField("m_timerOdbioruDanych", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(okno.Form)).Enabled);
+
+                okno.Pole<LookUpEdit>("lookUpEdit1").EditValue = PORT;
                 okno.Kliknij("btnPolacz");
                 okno.Czekaj(() => okno.Form.Text == WERSJA);
                 Assert.Equal("ROZŁĄCZ", okno.Pole<Button>("btnPolacz").Text);
