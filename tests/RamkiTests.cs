@@ -60,22 +60,24 @@ namespace TALLEREL.Tests
             {
                 CUartTransmissionInfo info = new CUartTransmissionInfo { TransmissionStartId = 1, TransmissionEndId = 2 };
                 CPacketReceiver odbiornik = new CPacketReceiver(false, 5, info, para.Uart);
+                void Odbierz()
+                {
+                    while (para.Uart.SerialPort.BytesToRead > 0)
+                        odbiornik.updatePacketCheck();
+                }
                 // Start and data packets for this module, then silence until the timeout.
                 para.Wyslij(Ramka(5).Take(8));
-                while (para.Uart.SerialPort.BytesToRead > 0)
-                    odbiornik.updatePacketCheck();
+                Odbierz();
                 for (int i = 0; i <= 10; i++)
                     odbiornik.updateCounter();
 
                 para.Wyslij(Ramka(7));
-                while (para.Uart.SerialPort.BytesToRead > 0)
-                    odbiornik.updatePacketCheck();
+                Odbierz();
                 Assert.True(odbiornik.isTimeout());
                 Assert.False(odbiornik.getPacketsReceived());
 
                 para.Wyslij(Ramka(5));
-                while (para.Uart.SerialPort.BytesToRead > 0)
-                    odbiornik.updatePacketCheck();
+                Odbierz();
                 Assert.True(odbiornik.getPacketsReceived());
             }
         }
