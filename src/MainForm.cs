@@ -323,7 +323,7 @@ namespace TALLEREL
         /// <summary>
         /// Polled on the UI thread, so the frame handling, the list boxes and the spin edits are
         /// touched without any cross-thread marshalling. Each packet is handled once because the
-        /// received flag is reset at the end of this block.
+        /// received flag is reset at the start of this block.
         /// </summary>
         private void m_timerOdbioruDanych_Tick(object sender, EventArgs e)
         {
@@ -333,6 +333,10 @@ namespace TALLEREL
                 {
                     if (m_managerWatkuKomunikacji.PacketReceiverObject.getPacketsReceived())
                     {
+                        // This clears the received flag even when the CRC check fails, so the same
+                        // packet is never handled twice. It is cleared before the next frame goes
+                        // out, so a reply that arrives before this tick ends is not lost.
+                        m_managerWatkuKomunikacji.PacketReceiverObject.setPacketsRecived(false);
                         error = string.Empty;
                         bool flagAction = false;
                         // The command code of the received packet is looked up in the table that
@@ -393,9 +397,6 @@ namespace TALLEREL
                         {
                             Frame.SEND_TO_PORT(m_managerWatkuKomunikacji, Frame.QueueFrameSendCopy);
                         }
-                        // This clears the received flag even when the CRC check fails, so the same
-                        // packet is never handled twice.
-                        m_managerWatkuKomunikacji.PacketReceiverObject.setPacketsRecived(false);
                     }
                 }
 
