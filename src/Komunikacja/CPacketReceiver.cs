@@ -35,7 +35,7 @@ namespace TALLEREL.Komunikacja {
         /// Running CRC-CCITT over every packet from start up to, but not including, the end packet;
         /// reset to 0xFFFF whenever a new frame begins.
         /// </summary>
-        private ushort m_obliczoneCrc = 0xFFFF;                  //Crc liczone na podstawie odebranych pakietow 
+        private ushort m_obliczoneCrc = CUartTransmissionInfo.CRC_START_VALUE;                  //Crc liczone na podstawie odebranych pakietow 
         private bool m_daneGotowe, m_ignoreCRC;
         private int m_updateCounterSpeed = 100;
         /// <summary>
@@ -300,7 +300,7 @@ namespace TALLEREL.Komunikacja {
                                     m_packetsQueue.resetujKolejke();
                                     // The start packet itself is queued and included in the CRC,
                                     // because bDataPacket is set.
-                                    m_obliczoneCrc = 0xFFFF;
+                                    m_obliczoneCrc = CUartTransmissionInfo.CRC_START_VALUE;
                                 }
                             }
                         }
@@ -321,7 +321,7 @@ namespace TALLEREL.Komunikacja {
                             // CRC and arms a 10-tick timeout.
                             if (m_packetsQueue.getBufferFillCount() == 0)
                             {  
-                                m_obliczoneCrc = 0xFFFF;
+                                m_obliczoneCrc = CUartTransmissionInfo.CRC_START_VALUE;
                                 m_timeoutCounter = 10;
                             }
                             #region Jezeli kolejka jest pelna - nowy pakiet jest rownoznaczny z bledem
@@ -422,7 +422,7 @@ namespace TALLEREL.Komunikacja {
             m_wskaznikBajtuPakietu = -1;
             m_bIsInTransmission = false;
             m_daneGotowe = false;
-            m_obliczoneCrc = 0xFFFF;
+            m_obliczoneCrc = CUartTransmissionInfo.CRC_START_VALUE;
         }
 
         public bool isTimeout()

@@ -13,7 +13,7 @@ namespace TALLEREL.Komunikacja
         private byte[] m_pakietWysylany = new byte[MAX_ROZMIAR_PAKIETU]; 
         private int m_wskaznikBajtuPakietu = -1;
 
-        private ushort m_obliczoneCrc = 0xFFFF; 
+        private ushort m_obliczoneCrc = CUartTransmissionInfo.CRC_START_VALUE; 
 
         private CUartDriver m_uartDriver;
         private CUartTransmissionInfo m_uartTransmissionInfo;
@@ -115,7 +115,7 @@ namespace TALLEREL.Komunikacja
                 if (m_packetsQueue.dodajDoKolejki(packet))
                     if (packet.command == m_uartTransmissionInfo.TransmissionEndId)
                     {
-                        m_obliczoneCrc = 0xFFFF;
+                        m_obliczoneCrc = CUartTransmissionInfo.CRC_START_VALUE;
                         m_wysylaniePoZapelnieniu = true;
                         m_wysylanieZalaczone = true;
                     }
@@ -143,7 +143,7 @@ namespace TALLEREL.Komunikacja
         public void resetujKolejke()
         {
             m_packetsQueue.resetujKolejke();
-            m_obliczoneCrc = 0xFFFF;
+            m_obliczoneCrc = CUartTransmissionInfo.CRC_START_VALUE;
         }
     }
 }

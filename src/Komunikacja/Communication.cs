@@ -152,7 +152,7 @@ namespace TALLEREL.Komunikacja
             // The last two bytes are the received CRC. QueueReceive needs at least two bytes, or
             // ElementAt throws.
             UInt16 CRC_RECEIVE = System.Convert.ToUInt16((QueueReceive.ElementAt(QueueReceive.Count - 2) << 8) | QueueReceive.ElementAt(QueueReceive.Count - 1));
-            UInt16 CRC_CHECK = 0xFFFF;
+            UInt16 CRC_CHECK = CUartTransmissionInfo.CRC_START_VALUE;
 
             // The last 4 bytes (the stop code and the CRC) are left out. This matches STOP, which
             // sends both without updating the CRC.

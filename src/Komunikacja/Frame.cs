@@ -108,7 +108,7 @@ namespace TALLEREL.Komunikacja
         //Tworzenie ramki TESTU
         public static void INIT_FRAME(UInt16 init_command, UInt16 element_count)
         {
-            UInt16 CRC = 0xFFFF;
+            UInt16 CRC = CUartTransmissionInfo.CRC_START_VALUE;
             Communication.START(ref CRC, 1);
             Communication.SEND(ref CRC, init_command);
             Communication.SEND(ref CRC, (UInt16)element_count);
@@ -119,7 +119,7 @@ namespace TALLEREL.Komunikacja
         //Tworzenie ramki GET
         public static void GET_FRAME(UInt16 init_command, UInt16 element_count, bool newElement)
         {
-            UInt16 CRC = 0xFFFF;
+            UInt16 CRC = CUartTransmissionInfo.CRC_START_VALUE;
             Communication.START(ref CRC, 1);
             Communication.SEND(ref CRC, init_command);
             Communication.SEND(ref CRC, (UInt16)element_count);
@@ -195,7 +195,7 @@ namespace TALLEREL.Komunikacja
                     // 72, 72 and 6.
                     do
                     {
-                        UInt16 CRC = 0xFFFF;
+                        UInt16 CRC = CUartTransmissionInfo.CRC_START_VALUE;
                         UInt16 tempCount = lantazaMRow.Count >= Communication.Lantaza_M_MaxCountOnPackage ? (UInt16)Communication.Lantaza_M_MaxCountOnPackage : (UInt16)lantazaMRow.Count;
 
 
