@@ -141,12 +141,12 @@ namespace TALLEREL.Komunikacja {
                             if (commandRow != null)
                             {
                                 // At exactly 8 bytes, the expected byte count is fetched for
-                                // command types other than 0 and 1.
-                                if ((liczbaOdebranych == 8) && Communication.Sprawdzaj && commandRow.Type != 1 && commandRow.Type != 0) 
+                                // command types other than VERSION and SET.
+                                if ((liczbaOdebranych == 8) && Communication.Sprawdzaj && commandRow.Type != (int)Frame.Typ.SET && commandRow.Type != (int)Frame.Typ.VERSION) 
                                 {
                                     Communication.GetLiczbaBajtow(commandRow);
                                 }
-                                if (commandRow.Type == 2)
+                                if (commandRow.Type == (int)Frame.Typ.GET)
                                 {
                                     //Wielkosc pakietu 
                                     int MaxCountOnPackage = Communication.GetLiczba(Communication.GetMaxCountOnPackage(commandRow));//Ilosc struktur jakie powinny znalezc sie w pakiecie
@@ -175,7 +175,7 @@ namespace TALLEREL.Komunikacja {
                                 {
                                     // Other command types are checked at fixed lengths of 22 or 12
                                     // bytes.
-                                    if (22 == liczbaOdebranych)
+                                    if (Communication.Version_Size == liczbaOdebranych)
                                     {
                                         DataAnalize = ZbadajCRC(DataAnalize);
                                         continue;
@@ -322,7 +322,7 @@ namespace TALLEREL.Komunikacja {
                             if (m_packetsQueue.getBufferFillCount() == 0)
                             {  
                                 m_obliczoneCrc = CUartTransmissionInfo.CRC_START_VALUE;
-                                m_timeoutCounter = 10;
+                                m_timeoutCounter = m_receiveAutomaticTimeout;
                             }
                             #region Jezeli kolejka jest pelna - nowy pakiet jest rownoznaczny z bledem
                             // 40 queued packets without an end marker are treated as an error, and

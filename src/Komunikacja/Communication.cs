@@ -134,11 +134,11 @@ namespace TALLEREL.Komunikacja
             {
                 UInt16 kodStart = System.Convert.ToUInt16((QueueReceive.ElementAt(0) << 8) | QueueReceive.ElementAt(1));
                 UInt16 liczbaStruktur = System.Convert.ToUInt16((QueueReceive.ElementAt(2) << 8) | QueueReceive.ElementAt(3));
-                UInt16 add = System.Convert.ToUInt16((QueueReceive.ElementAt(4) << 8) | QueueReceive.ElementAt(5));
+                UInt16 kodRozkazu = System.Convert.ToUInt16((QueueReceive.ElementAt(4) << 8) | QueueReceive.ElementAt(5));
                 UInt16 liczbaBajtow = System.Convert.ToUInt16((QueueReceive.ElementAt(6) << 8) | QueueReceive.ElementAt(7));
                 // Only this exact header counts as an empty configuration. Any other header, or
                 // fewer than 8 bytes, gives false.
-                if (kodStart == 1 && liczbaStruktur == 0 && add == 2 && liczbaBajtow == 23037)
+                if (kodStart == (UInt16)Rozkaz.ROZKAZY.COM_START_TRANSMISSION && liczbaStruktur == 0 && kodRozkazu == (UInt16)Rozkaz.ROZKAZY.COM_END_TRANSMISSION && liczbaBajtow == 23037)
                 {
                     config = true;
                 }
@@ -174,7 +174,7 @@ namespace TALLEREL.Komunikacja
         {
             // Uses the overload that does not update the CRC, so the stop code and the CRC stay
             // outside the checksum.
-            SEND((UInt16)2);
+            SEND((UInt16)Rozkaz.ROZKAZY.COM_END_TRANSMISSION);
             SEND(previousCrc);
         }
 
@@ -183,7 +183,7 @@ namespace TALLEREL.Komunikacja
         /// </summary>
         public static void START(ref UInt16 previousCrc, UInt16 LiczbaRozkazow)
         {
-            SEND(ref previousCrc, (UInt16)1);
+            SEND(ref previousCrc, (UInt16)Rozkaz.ROZKAZY.COM_START_TRANSMISSION);
            
             SEND(ref previousCrc, LiczbaRozkazow);
         }

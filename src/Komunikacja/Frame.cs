@@ -28,7 +28,7 @@ namespace TALLEREL.Komunikacja
         {
             CreateCommandTable();
             QueueFrameSend.Clear();
-            GET_FRAME(3, 1, false);
+            GET_FRAME((UInt16)Rozkaz.ROZKAZY.COM_GET_VERSION, 1, false);
             SAVE_LANTAZA_M();
             showOnList = true;
             SEND_FRAME_QUEUE(m_managerWatkuKomunikacji, list);
@@ -38,7 +38,7 @@ namespace TALLEREL.Komunikacja
         {
             CreateCommandTable();
             QueueFrameSend.Clear();
-            GET_FRAME(3, 1, false);
+            GET_FRAME((UInt16)Rozkaz.ROZKAZY.COM_GET_VERSION, 1, false);
             showOnList = true;
             SEND_FRAME_QUEUE(m_managerWatkuKomunikacji, list);
         }
@@ -47,10 +47,10 @@ namespace TALLEREL.Komunikacja
         {
             CreateCommandTable();
             QueueFrameSend.Clear();
-            GET_FRAME(3, 1, false);
+            GET_FRAME((UInt16)Rozkaz.ROZKAZY.COM_GET_VERSION, 1, false);
             // Both frames are queued, but one SEND_FRAME_QUEUE call sends only the first. The
             // second waits for a later call.
-            GET_FRAME(4, 1, false);
+            GET_FRAME((UInt16)Rozkaz.ROZKAZY.COM_GET_DATA, 1, false);
             showOnList = true;
             SEND_FRAME_QUEUE(m_managerWatkuKomunikacji, list);
         }
@@ -203,7 +203,7 @@ namespace TALLEREL.Komunikacja
 
                         for (int i = 0; i < tempCount; i++)
                         {
-                            Communication.SEND(ref CRC, (UInt16)5);
+                            Communication.SEND(ref CRC, (UInt16)Rozkaz.ROZKAZY.COM_SET_DATA);
                             Communication.SEND(ref CRC, (UInt16)Communication.Lantaza_M_Size);
                             
                             dsKomunikacja.TLantaza_MRow row = lantazaMRow.Dequeue();
@@ -241,10 +241,10 @@ namespace TALLEREL.Komunikacja
             // Command codes other than 3 and 4 are ignored.
             switch (KodRozkazu)
             {
-                case 3:
+                case (UInt16)Rozkaz.ROZKAZY.COM_GET_VERSION:
                     GET_Recived_Version(Queue);
                     break;
-                case 4:
+                case (UInt16)Rozkaz.ROZKAZY.COM_GET_DATA:
                     GET_Recived_Lantaza_M(Queue);
                     break;              
             }
@@ -319,11 +319,10 @@ namespace TALLEREL.Komunikacja
             if (commandTable != null)
                 commandTable.Clear();
 
-            // These codes match the literals used elsewhere: 3 and 4 in GET_FRAME and
-            // GetCommunication, and 5 in SAVE_LANTAZA_M.
-            AddCommand(3, 22, (int)Frame.Typ.VERSION, "VERSION");
-            AddCommand(5, (UInt16)Communication.Lantaza_M_Size, (int)Frame.Typ.SET, "SET DATA");
-            AddCommand(4, (UInt16)Communication.Lantaza_M_Size, (int)Frame.Typ.GET, "GET DATA");
+            // The same codes are used by GET_FRAME, GetCommunication and SAVE_LANTAZA_M.
+            AddCommand((UInt16)Rozkaz.ROZKAZY.COM_GET_VERSION, (UInt16)Communication.Version_Size, (int)Frame.Typ.VERSION, "VERSION");
+            AddCommand((UInt16)Rozkaz.ROZKAZY.COM_SET_DATA, (UInt16)Communication.Lantaza_M_Size, (int)Frame.Typ.SET, "SET DATA");
+            AddCommand((UInt16)Rozkaz.ROZKAZY.COM_GET_DATA, (UInt16)Communication.Lantaza_M_Size, (int)Frame.Typ.GET, "GET DATA");
         }
 
         public static void AddCommand(UInt16 Code, UInt16 DataCount, int Type, String Name)
