@@ -133,7 +133,7 @@ namespace TALLEREL
 
         private void chbDwieDowolneCzujki_CheckedChanged(object sender, EventArgs e)
         {
-            bool IsChecked = chbDwieDowolneCzujki.Checked;
+
         }
 
         private void chbDwaDowolneRPO_CheckedChanged(object sender, EventArgs e)
@@ -310,7 +310,7 @@ namespace TALLEREL
                     // spinT1 is edited in minutes and sent in seconds, for example 10 min becomes
                     // 600. The maximum, 300 min, is 18000, which fits in UInt16. The other timers
                     // are sent as entered.
-                    Data.Lantaza_M.AddLantaza_MRow((int)(UInt16)(spinT1.Value * 60), (int)(UInt16)spinT2.Value, (int)(UInt16)spinT3.Value, (int)(UInt16)spinT4.Value, (int)this.data_InputCompatibilityCommunication);
+                    Data.Lantaza_M.AddLantaza_MRow((UInt16)(spinT1.Value * 60), (UInt16)spinT2.Value, (UInt16)spinT3.Value, (UInt16)spinT4.Value, this.data_InputCompatibilityCommunication);
                     Data.Add_Lantaza_M(Data.Lantaza_M);
                     if (Communication.QueueReceive != null)
                         Communication.QueueReceive.Clear();
@@ -526,12 +526,11 @@ namespace TALLEREL
             {
                 // This reverses the ×60 applied on save, turning stored seconds back into minutes
                 // for the spin edit.
-                spinT1.Value = (decimal)(lantaza_m_data_recived.T1 / 60);
+                spinT1.Value = lantaza_m_data_recived.T1 / 60;
                 spinT2.Value = lantaza_m_data_recived.T2;
                 spinT3.Value = lantaza_m_data_recived.T3;
                 spinT4.Value = lantaza_m_data_recived.T4;
-                byte[] bbbb = BitConverter.GetBytes(lantaza_m_data_recived.InputCompatibilityCommunication);
-                InputCompatibilityCommunication(bbbb);
+                InputCompatibilityCommunication(BitConverter.GetBytes(lantaza_m_data_recived.InputCompatibilityCommunication));
                 CheckedInputCompatibilityCommunication();
             }
         }
@@ -573,13 +572,13 @@ namespace TALLEREL
         {
             int[] bits = new System.Collections.BitArray(new byte[] { data[0] }).Cast<bool>().Select(bit => bit ? 1 : 0).ToArray(); ;
             this.inputCompatibilityCommunication = new Data.TInputCompatibilityCommunication();
-            this.inputCompatibilityCommunication.JednaDowolnaCzujka = bits[0];//jedna dowolna czujka
-            this.inputCompatibilityCommunication.JedenDowolnyRPO = bits[1];//jeden dowolny przycisk RPO
-            this.inputCompatibilityCommunication.DwieDowolneCzujki = bits[2];//koincydencja
-            this.inputCompatibilityCommunication.DwaDowolneRPO = bits[3];//dwa dowolne przyciski RPO
-            this.inputCompatibilityCommunication.CzujkaIRPO = bits[4];
-            this.inputCompatibilityCommunication.RPOasAlarm = bits[5];
-            this.inputCompatibilityCommunication.SSPinwersja = bits[7];
+            this.inputCompatibilityCommunication.JednaDowolnaCzujka = bits[(int)Data.Bits_InputCompatibilityCommunication.JednaDowolnaCzujka];//jedna dowolna czujka
+            this.inputCompatibilityCommunication.JedenDowolnyRPO = bits[(int)Data.Bits_InputCompatibilityCommunication.JedenDowolnyRPO];//jeden dowolny przycisk RPO
+            this.inputCompatibilityCommunication.DwieDowolneCzujki = bits[(int)Data.Bits_InputCompatibilityCommunication.DwieDowolneCzujki];//koincydencja
+            this.inputCompatibilityCommunication.DwaDowolneRPO = bits[(int)Data.Bits_InputCompatibilityCommunication.DwaDowolneRPO];//dwa dowolne przyciski RPO
+            this.inputCompatibilityCommunication.CzujkaIRPO = bits[(int)Data.Bits_InputCompatibilityCommunication.CzujkaIRPO];
+            this.inputCompatibilityCommunication.RPOasAlarm = bits[(int)Data.Bits_InputCompatibilityCommunication.RPOasAlarm];
+            this.inputCompatibilityCommunication.SSPinwersja = bits[(int)Data.Bits_InputCompatibilityCommunication.SSPinwersja];
 
         }
 
