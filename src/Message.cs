@@ -41,7 +41,7 @@ namespace TALLEREL
         /// </summary>
         public static Boolean Question(String text)
         {
-            if (XtraMessageBox.Show(text.ToString(), _Program.NAZWA_PROGRAMU, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            if (XtraMessageBox.Show(text, _Program.NAZWA_PROGRAMU, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 return true;
             }

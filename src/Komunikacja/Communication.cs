@@ -307,8 +307,8 @@ namespace TALLEREL.Komunikacja
             }
             else
             {
-                LiczbaStruktur_GET = Convert.ToUInt16(0);
-                LiczbaStruktur_GET2 = Convert.ToUInt16(0);
+                LiczbaStruktur_GET = 0;
+                LiczbaStruktur_GET2 = 0;
                 LiczbaStrukturLicznikOdbior = 0;
             }
         }
@@ -320,8 +320,7 @@ namespace TALLEREL.Komunikacja
             // Only the name "GET DATA" gives a package limit. Any other name gives 0. The name
             // must match CreateCommandTable.
             int param = 0;
-            String Name = rozkaz.Name;
-            switch (Name)
+            switch (rozkaz.Name)
             {
                 case "GET DATA":
                     param = Communication.Lantaza_M_MaxCountOnPackage;

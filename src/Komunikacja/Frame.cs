@@ -111,7 +111,7 @@ namespace TALLEREL.Komunikacja
             UInt16 CRC = CUartTransmissionInfo.CRC_START_VALUE;
             Communication.START(ref CRC, 1);
             Communication.SEND(ref CRC, init_command);
-            Communication.SEND(ref CRC, (UInt16)element_count);
+            Communication.SEND(ref CRC, element_count);
             Communication.STOP(CRC);
             ADD_FRAME();
         }
@@ -122,7 +122,7 @@ namespace TALLEREL.Komunikacja
             UInt16 CRC = CUartTransmissionInfo.CRC_START_VALUE;
             Communication.START(ref CRC, 1);
             Communication.SEND(ref CRC, init_command);
-            Communication.SEND(ref CRC, (UInt16)element_count);
+            Communication.SEND(ref CRC, element_count);
             Communication.STOP(CRC);
 
             if (newElement)
@@ -264,16 +264,16 @@ namespace TALLEREL.Komunikacja
                 Queue.Dequeue();//podwójnie, aby usun¹c 2 bajyt nr¿ 1 wiêkszy od 255
 
                 // A size other than 10 ends parsing. Records already read are still merged.
-                int size = (UInt16)(Queue.Dequeue() << 8 | Queue.Dequeue());
+                int size = Queue.Dequeue() << 8 | Queue.Dequeue();
                 if (size == Communication.Lantaza_M_Size)
                 {
                     
                     ds.Lantaza_MRow r = Data.Lantaza_M.NewLantaza_MRow();
-                    r.T1 = System.Convert.ToInt32((UInt16)(Queue.Dequeue() << 8 | Queue.Dequeue()));
-                    r.T2 = System.Convert.ToInt32((UInt16)(Queue.Dequeue() << 8 | Queue.Dequeue()));
-                    r.T3 = System.Convert.ToInt32((UInt16)(Queue.Dequeue() << 8 | Queue.Dequeue()));
-                    r.T4 = System.Convert.ToInt32((UInt16)(Queue.Dequeue() << 8 | Queue.Dequeue()));
-                    r.InputCompatibilityCommunication = System.Convert.ToInt32((UInt16)(Queue.Dequeue() << 8 | Queue.Dequeue()));
+                    r.T1 = Queue.Dequeue() << 8 | Queue.Dequeue();
+                    r.T2 = Queue.Dequeue() << 8 | Queue.Dequeue();
+                    r.T3 = Queue.Dequeue() << 8 | Queue.Dequeue();
+                    r.T4 = Queue.Dequeue() << 8 | Queue.Dequeue();
+                    r.InputCompatibilityCommunication = Queue.Dequeue() << 8 | Queue.Dequeue();
                    
                     Data.Lantaza_M.AddLantaza_MRow(r);
                 }
@@ -298,7 +298,7 @@ namespace TALLEREL.Komunikacja
             // 00 0C gives "12".
             if (Queue.Count <= 6)
             {
-                Int32 WERSJA = System.Convert.ToInt32((UInt16)(Queue.Dequeue() << 8 | Queue.Dequeue()));
+                Int32 WERSJA = Queue.Dequeue() << 8 | Queue.Dequeue();
                 _Program.WERSJA_LANTAZA = WERSJA.ToString();
                 _Program.m_centralSoftwareVersionFlag = false;
             }
@@ -306,9 +306,9 @@ namespace TALLEREL.Komunikacja
             {
                 // The long form is three big-endian 32-bit values. For example, 00 00 00 01, 00 00
                 // 00 04, 00 00 00 0C gives "v1.4.12".
-                Int32 WERSJA_LANTAZA_Major = System.Convert.ToInt32(Queue.Dequeue() << 24 | Queue.Dequeue() << 16 | Queue.Dequeue() << 8 | Queue.Dequeue());
-                Int32 WERSJA_LANTAZA_Minor = System.Convert.ToInt32(Queue.Dequeue() << 24 | Queue.Dequeue() << 16 | Queue.Dequeue() << 8 | Queue.Dequeue());
-                Int32 WERSJA_LANTAZA_Build = System.Convert.ToInt32(Queue.Dequeue() << 24 | Queue.Dequeue() << 16 | Queue.Dequeue() << 8 | Queue.Dequeue());
+                Int32 WERSJA_LANTAZA_Major = Queue.Dequeue() << 24 | Queue.Dequeue() << 16 | Queue.Dequeue() << 8 | Queue.Dequeue();
+                Int32 WERSJA_LANTAZA_Minor = Queue.Dequeue() << 24 | Queue.Dequeue() << 16 | Queue.Dequeue() << 8 | Queue.Dequeue();
+                Int32 WERSJA_LANTAZA_Build = Queue.Dequeue() << 24 | Queue.Dequeue() << 16 | Queue.Dequeue() << 8 | Queue.Dequeue();
                 _Program.WERSJA_LANTAZA = "v" + WERSJA_LANTAZA_Major.ToString() + "." + WERSJA_LANTAZA_Minor.ToString() + "." + WERSJA_LANTAZA_Build.ToString();
                 _Program.m_centralSoftwareVersionFlag = true;
             }

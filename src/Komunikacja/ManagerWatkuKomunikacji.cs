@@ -35,14 +35,13 @@ namespace TALLEREL.Komunikacja
             m_uartTransmissionInfo.BroadcastAddress = 65535;
 
             m_packetsSender = new CPacketsSender(true, m_uartTransmissionInfo, m_uartDriver);
-            m_packetReceiver = new CPacketReceiver(true, (byte)0x00, m_uartTransmissionInfo, m_uartDriver);
+            m_packetReceiver = new CPacketReceiver(true, 0x00, m_uartTransmissionInfo, m_uartDriver);
             m_packetReceiver.setUpdateCounterSpeed(100);
 
             //Timer
-            TimerCallback tcb = UpdateCounter;
             // Starts at construction, whether or not Zalacz is called. It first fires after 200
             // ms, then every 10 ms, on thread-pool threads.
-            m_timer = new System.Threading.Timer(tcb,null,200,10);
+            m_timer = new System.Threading.Timer(UpdateCounter,null,200,10);
         }
         #endregion
 
