@@ -138,7 +138,7 @@ namespace TALLEREL.Komunikacja
             return m_wysylanieZalaczone;
         }
         /// <summary>
-        /// Zeruje kolejke poleceń czeka¹cych na wys³anie i ustawia obliczone crc
+        /// Zeruje kolejke poleceń czekających na wysłanie i ustawia obliczone crc
         /// </summary>
         public void resetujKolejke()
         {

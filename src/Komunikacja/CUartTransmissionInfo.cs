@@ -9,8 +9,8 @@ namespace TALLEREL.Komunikacja
         public const ushort CRC_START_VALUE = 0xFFFF;    //wartosc poczatkowa CRC 
 
         #region Pola
-        private ushort m_transmissionStartId;     //Zak³adamy 0x0001 - Rozpoczêcie transmisji
-        private ushort m_transmissionEndId;       //Zak³adamy 0x0002 - Zakoñczenie transmisji
+        private ushort m_transmissionStartId;     //Zakładamy 0x0001 - Rozpoczęcie transmisji
+        private ushort m_transmissionEndId;       //Zakładamy 0x0002 - Zakończenie transmisji
         private ushort m_broadcastAddress;       //0xFFFF
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace TALLEREL.Komunikacja
     {
         public enum CommunicationButton { Version = 0x01, DataZapis = 0x02, DataOdczyt = 0x03 };
 
-        public const int TextLength = 40; //Najdlu¿szy wyraz przeznaczony do przes³ania
+        public const int TextLength = 40; //Najdluższy wyraz przeznaczony do przesłania
         public const int PackageSize = 1024;
         public const int StartPackageSize = 4;
         public const int StopPackageSize = 4;
@@ -283,7 +283,7 @@ namespace TALLEREL.Komunikacja
             return 8 + (4 + LiczbaBajtowStruktury) * Liczba;
         }
 
-        //Pobierz liczbe bajtów zale¿nie od testu
+        //Pobierz liczbe bajtów zależnie od testu
         public static void GetLiczbaBajtow(dsKomunikacja.CommandRow rozkaz)
         {
             if (rozkaz != null)
@@ -314,7 +314,7 @@ namespace TALLEREL.Komunikacja
         }
 
 
-        //Zwraca liczbe rozkazów na pakiet w zale¿noœci od wywylanego TESTU
+        //Zwraca liczbe rozkazów na pakiet w zależności od wywylanego TESTU
         public static int GetMaxCountOnPackage(dsKomunikacja.CommandRow rozkaz)
         {
             // Only the name "GET DATA" gives a package limit. Any other name gives 0. The name

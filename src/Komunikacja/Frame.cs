@@ -261,7 +261,7 @@ namespace TALLEREL.Komunikacja
             while (Queue.Count >= Communication.Lantaza_M_Size)
             {
                 Queue.Dequeue();
-                Queue.Dequeue();//podwójnie, aby usun¹c 2 bajyt nr¿ 1 wiêkszy od 255
+                Queue.Dequeue();//podwójnie, aby usunąc 2 bajyt nrż 1 większy od 255
 
                 // A size other than 10 ends parsing. Records already read are still merged.
                 int size = Queue.Dequeue() << 8 | Queue.Dequeue();
